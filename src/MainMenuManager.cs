@@ -88,10 +88,10 @@ public class MainMenuManager : MonoBehaviour
                 SceneManager.LoadScene("Free3");
                 break;
             case "sound":
-                // Both branches store 1, so this button only ever turns sound on.
-                if (PlayerPrefs.GetInt("sound") == 0)
+                // Switches between 1 (on) and -1 (off), as GameManager's sound button does.
+                if (PlayerPrefs.GetInt("sound") == 1)
                 {
-                    PlayerPrefs.SetInt("sound", 1);
+                    PlayerPrefs.SetInt("sound", -1);
                 }
                 else
                 {
