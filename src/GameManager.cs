@@ -275,7 +275,7 @@ public class GameManager : MonoBehaviour
             }
             else if(KMInt.ToString().Length == 1)
             {
-                kmString = "0" + KMInt + "00";
+                kmString = "0" + KMInt + ".00";
             }
             else
             {
