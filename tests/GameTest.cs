@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in keeps its state in statics, so the tests run one at a time.
@@ -17,4 +18,8 @@ public abstract class GameTest
     protected static string Do(params string[] commands) => string.Concat(commands.Select(Host.Do));
 
     protected static GameObject Find(string name) => Engine.Objects.First(o => o.name == name);
+
+    protected static bool Shown(string name) => Find(name).activeInHierarchy;
+
+    protected static string Text(string name) => Find(name).GetComponent<Text>().text;
 }
