@@ -8,12 +8,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Each test starts the game from its own, empty data folder and plays it through the example host.</summary>
-public abstract class GameTest
+public abstract class GameTest : System.IDisposable
 {
     protected GameTest()
     {
         Application.dataPath = Directory.CreateTempSubdirectory().FullName;
     }
+
+    public void Dispose() => Directory.Delete(Application.dataPath, true);
 
     protected static string Do(params string[] commands) => string.Concat(commands.Select(Host.Do));
 

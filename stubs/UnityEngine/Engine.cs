@@ -24,7 +24,7 @@ namespace UnityEngine
         static string lastLogged;
 
         public static IReadOnlyList<GameObject> Objects => objects;
-        public static int SceneIndex { get; private set; } = -1;
+        internal static int SceneIndex { get; private set; } = -1;
         public static string SceneName => scenes[SceneIndex].name;
 
         public static void AddScene(string name, Action build) => scenes.Add((name, build));
