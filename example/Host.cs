@@ -33,7 +33,7 @@ public static class Host
         Input.touches = new Touch[0];
         Input.mouseButton0 = false;
         Engine.Load(scene);
-        Engine.Step(1f / 60);
+        Frames(1);
     }
 
     /// <summary>Runs one command; returns what it changed on screen, or what was wrong with it.</summary>
@@ -47,7 +47,7 @@ public static class Host
         {
             switch (w[0])
             {
-                case "load": Engine.Load(w[1]); break;
+                case "load": UnityEngine.SceneManagement.SceneManager.LoadScene(w[1]); break;
                 case "click": Find(w[1]).SendMessage(w[2], w.Length > 3 ? w[3] : null); break;
                 case "move": Find(w[1]).transform.position = new Vector3(Number(w[2]), Number(w[3]), Number(w[4])); break;
                 case "set":

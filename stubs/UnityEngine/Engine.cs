@@ -33,8 +33,7 @@ namespace UnityEngine
         public static void Load(string name)
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-            int index = scenes.FindIndex(s => s.name == name);
-            if (index < 0) throw new ArgumentException("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
+            int index = IndexOf(name);
             foreach (GameObject o in objects) o.destroyed = true;
             objects = new List<GameObject>();
             invokes.Clear();
@@ -46,8 +45,14 @@ namespace UnityEngine
 
         internal static void LoadAtEndOfFrame(string name)
         {
-            if (!scenes.Exists(s => s.name == name)) throw new ArgumentException("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
+            IndexOf(name);
             pendingScene = name;
+        }
+
+        static int IndexOf(string scene)
+        {
+            int index = scenes.FindIndex(s => s.name == scene);
+            return index >= 0 ? index : throw new ArgumentException("Scene '" + scene + "' couldn't be loaded because it has not been added to the build settings");
         }
 
         public static void Step(float seconds)
