@@ -162,8 +162,8 @@ public static class Scenes
         Box("SpriteEnable", -100, 0, 0, 10, true).AddComponent<SpriteEnable>().Gas = Ui("Gas", false);
         Obj("SariLight").AddComponent<Renderer>().gameObject.AddComponent<SariLight>();
 
-        // Looks at the truck from 5.5 units behind, 20 degrees above; the wall stands in front.
-        GameObject camera = Obj("ZoomCamera", 0, 1.88f, -5.17f);
+        // Looks at the truck from 5 units behind, 20 degrees above; the wall stands in front.
+        GameObject camera = Obj("ZoomCamera", 0, 1.71f, -4.7f);
         camera.transform.rotation = Quaternion.Euler(20, 0, 0);
         ZoomCamera zoom = camera.AddComponent<ZoomCamera>();
         zoom.target = spawn.tırlar[0].transform;

@@ -66,9 +66,7 @@ public class ZoomCamera : MonoBehaviour
 		else
 			distance = zoom;
 		
-		// The extra 0.5 keeps the camera 0.5 behind the clear distance, so with no hit at radius 5
-		// it sits 5.5 from the target.
-		Vector3 position = rotation * new Vector3(0.0f, 0.0f, -distance - 0.5f) + target.position;
+		Vector3 position = rotation * new Vector3(0.0f, 0.0f, -distance) + target.position;
 		RaycastHit unitControllerRaycast;
 		
 		Vector3 unitControllerRaycastDirection = new Vector3(0,-1,0);

@@ -103,6 +103,8 @@ public class TruckTests : GameTest
         Do("touch 6 0", "wait 0.9", "touch off");
         Assert.True(zoom.distance < 4);
         Assert.True(Find("ZoomCamera").transform.position.z > 0);
+        Do("touch 0 0", "wait 1");
+        Assert.Equal(zoom.distance, Vector3.Distance(Find("ZoomCamera").transform.position, Find("Tir1").transform.position), 2);
     }
 
     [Fact]
