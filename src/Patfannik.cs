@@ -136,8 +136,10 @@ public class Patfannik : MonoBehaviour {
 						RightButDis.SetActive(false);
 						avarenyButDis.SetActive(false);
 						audio.Play();
-						// The indicator sound and sign switch off after six seconds, but isLeft
-						// stays true, so the next press turns it off again.
+						// The indicator sound and sign switch off after six seconds; another
+						// indicator's pending stop is cancelled so it can't cut this one short.
+						CancelInvoke("RightAudioStop");
+						CancelInvoke("OrtaAudioStop");
 						Invoke("LeftAudioStop",6f);
 					} else {
 						LeftSign.SetActive(false);
@@ -156,6 +158,8 @@ public class Patfannik : MonoBehaviour {
 						LeftButDis.SetActive(false);
 						avarenyButDis.SetActive(false);
 						audio.Play();
+						CancelInvoke("LeftAudioStop");
+						CancelInvoke("OrtaAudioStop");
 						Invoke("RightAudioStop",6f);
 					} else {
 						RightSign.SetActive(false);
@@ -176,6 +180,8 @@ public class Patfannik : MonoBehaviour {
 					LeftButDis.SetActive(false);
 					avarenyButDis.SetActive(true);
 					audio.Play();
+					CancelInvoke("LeftAudioStop");
+					CancelInvoke("RightAudioStop");
 					Invoke("OrtaAudioStop",6f);
 				} else {
 						RightSign.SetActive(false);
@@ -197,6 +203,7 @@ public class Patfannik : MonoBehaviour {
 		/// </summary>
 		public void LeftAudioStop() {
 	
+		isLeft=false;
 		audio.Stop();
 		LeftSign.SetActive(false);
 		RightSign.SetActive(false);
@@ -206,6 +213,7 @@ public class Patfannik : MonoBehaviour {
 
 	public void RightAudioStop() {
 
+		isRigh=false;
 		audio.Stop();
 		RightSign.SetActive(false);
 		LeftSign.SetActive(false);
@@ -217,6 +225,7 @@ public class Patfannik : MonoBehaviour {
 	/// </summary>
 	public void OrtaAudioStop() {
 		
+		isAvarage=false;
 		audio.Stop();
 		RightSign.SetActive(false);
 		LeftSign.SetActive(false);

@@ -115,6 +115,9 @@ namespace UnityEngine
         internal static void Schedule(MonoBehaviour behaviour, string method, float delay, float rate) =>
             invokes.Add((behaviour, method, Time.time + delay, rate));
 
+        internal static void Cancel(MonoBehaviour behaviour, string method) =>
+            invokes.RemoveAll(i => i.behaviour == behaviour && i.method == method);
+
         /// <summary>
         /// Calls the named method of a component if it has one; like Unity, an exception it throws
         /// is logged and the frame goes on.

@@ -100,6 +100,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => Engine.Schedule(this, methodName, time, 0);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Schedule(this, methodName, time, repeatRate);
+        public void CancelInvoke(string methodName) => Engine.Cancel(this, methodName);
     }
 
     public class Transform : Component
