@@ -46,6 +46,8 @@ public class MenuTests : GameTest
         Assert.True(Shown("Setting"));
         Do("click MainCamera ButtonEvents sound");
         Assert.Equal(0, AudioListener.volume);
+        Do("load MainMenu");
+        Assert.Equal(0, AudioListener.volume);
         Do("click MainCamera ButtonEvents sound");
         Assert.Equal(1, AudioListener.volume);
     }
