@@ -66,8 +66,6 @@ public class GameManager : MonoBehaviour
     [HideInInspector] public string kmString = string.Empty;
     private void Awake()
     {
-        // Nulling first has no effect on its own; the assignment on the next line is what matters.
-        instance = null;
         instance = this;
         isReverse = false;
         // Must run before Start, because Start and Update read PlayerCar.
@@ -109,7 +107,7 @@ public class GameManager : MonoBehaviour
             // run finished with -1000.
             if (PlayerPrefs.GetInt("EnSonBirakilanYolcuId") < Yolcular.Count)
             {
-                HedefYolcu = Yolcular[(PlayerPrefs.GetInt("EnSonBirakilanYolcuId"))].gameObject;
+                HedefYolcu = Yolcular[PlayerPrefs.GetInt("EnSonBirakilanYolcuId")].gameObject;
                 for (int i = 0; i < Yolcular.Count; i++)
                 {
                     if (i != PlayerPrefs.GetInt("EnSonBirakilanYolcuId"))
@@ -141,7 +139,7 @@ public class GameManager : MonoBehaviour
                 }
             }
         }
-        if (HedefYolcu != null && HedefYolcu != null)
+        if (HedefYolcu != null)
         {
             HedefYolcu.GetComponent<CharacterT>().isTargetted = true;
         }
@@ -260,26 +258,26 @@ public class GameManager : MonoBehaviour
             KM = (distanceTravelled * OneMeter / OneUnit) / 1000;
             // Pads the rounded km to a "00.00" shape, e.g. 1.5 becomes "01.50" and 2.25 becomes
             // "02.25".
-            double KMInt = Math.Round(KM, 2);
-            if (KMInt == 0 || KMInt.ToString() == "0")
+            double roundedKM = Math.Round(KM, 2);
+            if (roundedKM == 0 || roundedKM.ToString() == "0")
             {
                 kmString = "00.00";
             }
-            else if (KMInt.ToString().Length == 3 && KMInt.ToString().Split('.')[0].Length == 1)
+            else if (roundedKM.ToString().Length == 3 && roundedKM.ToString().Split('.')[0].Length == 1)
             {
-                kmString = "0"+ KMInt+"0";
+                kmString = "0"+ roundedKM+"0";
             }
-            else if (KMInt.ToString().Length == 4 && KMInt.ToString().Split('.')[0].Length == 1 && KMInt.ToString().Split('.')[1].Length == 2)
+            else if (roundedKM.ToString().Length == 4 && roundedKM.ToString().Split('.')[0].Length == 1 && roundedKM.ToString().Split('.')[1].Length == 2)
             {
-                kmString = "0"+ KMInt;
+                kmString = "0"+ roundedKM;
             }
-            else if(KMInt.ToString().Length == 1)
+            else if(roundedKM.ToString().Length == 1)
             {
-                kmString = "0" + KMInt + ".00";
+                kmString = "0" + roundedKM + ".00";
             }
             else
             {
-                kmString = KMInt.ToString();
+                kmString = roundedKM.ToString();
             }
             MobileButtons.instance.TaksimetreKM.GetComponent<Text>().text = "KM: "+ kmString;
 
@@ -287,7 +285,7 @@ public class GameManager : MonoBehaviour
 			// Fare is an opening fee plus 150 per km rounded to 0.1; e.g. 0.5 km gives 1.50 + 75.0
 			// = 76.50.
 			kazanilanPara = TaksimetreAcilis + Mathf.Round(kazanilanPara * 10) / 10;
-            MobileButtons.instance.TaksimetrePara.GetComponent<Text>().text = "$: " + (kazanilanPara).ToString("00.00");
+            MobileButtons.instance.TaksimetrePara.GetComponent<Text>().text = "$: " + kazanilanPara.ToString("00.00");
             Timer += Time.deltaTime;
 		}
 		else if (yolcuAlindi==false)
