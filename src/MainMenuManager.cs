@@ -63,7 +63,7 @@ public class MainMenuManager : MonoBehaviour
             case "SelectCar":
                 // VehicleSelector numbers cars from 1, while GameManager.Vehicles is indexed from
                 // 0.
-                PlayerPrefs.SetInt("SelectedCar",((GetComponent<VehicleSelector>().SelectedVehicle)-1));
+                PlayerPrefs.SetInt("SelectedCar", GetComponent<VehicleSelector>().SelectedVehicle - 1);
                 LevelSecimBolumu.SetActive(true);
                 AracSecimBolumu.SetActive(false);
                 break;

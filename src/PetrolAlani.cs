@@ -12,7 +12,7 @@ public class PetrolAlani : MonoBehaviour
     {
         // Only the object's first collider counts, so a car with several colliders fires enter and
         // exit once.
-        if (c == c.gameObject.GetComponents<Collider>()[0] && c.GetComponent<Collider>().tag == "Player")//araç içeri girerse
+        if (c == c.gameObject.GetComponents<Collider>()[0] && c.tag == "Player")//araç içeri girerse
         {
             carIn = true;
         }
@@ -20,7 +20,7 @@ public class PetrolAlani : MonoBehaviour
 
     private void OnTriggerExit(Collider c)
     {
-        if (c == c.gameObject.GetComponents<Collider>()[0] && c.GetComponent<Collider>().tag == "Player")//araç dışarı çıkarsa
+        if (c == c.gameObject.GetComponents<Collider>()[0] && c.tag == "Player")//araç dışarı çıkarsa
         {
             carIn = false;
         }

@@ -9,7 +9,7 @@ public class ServisAlani : MonoBehaviour
     public bool carIn;
     private void OnTriggerEnter(Collider c)
     {
-        if (c == c.gameObject.GetComponents<Collider>()[0] && c.GetComponent<Collider>().tag == "Player")//araç içeri girerse
+        if (c == c.gameObject.GetComponents<Collider>()[0] && c.tag == "Player")//araç içeri girerse
         {
             carIn = true;
         }
@@ -17,7 +17,7 @@ public class ServisAlani : MonoBehaviour
 
     private void OnTriggerExit(Collider c)
     {
-        if (c == c.gameObject.GetComponents<Collider>()[0] && c.GetComponent<Collider>().tag == "Player")//araç dışarı çıkarsa
+        if (c == c.gameObject.GetComponents<Collider>()[0] && c.tag == "Player")//araç dışarı çıkarsa
         {
             carIn = false;
         }

@@ -14,7 +14,7 @@ public class SpriteEnable : MonoBehaviour
 	/// </summary>
 	void OnTriggerEnter (Collider c)
 	{
-		if (c.GetComponent<Collider>().tag == "Player")
+		if (c.tag == "Player")
 		{
 			Gas.SetActive(true);
 		}
@@ -23,7 +23,7 @@ public class SpriteEnable : MonoBehaviour
 
 	void OnTriggerExit (Collider c)
 	{
-		if( c.GetComponent <Collider>().tag == "Player")
+		if( c.tag == "Player")
 		{
 			Gas.SetActive(false);
 		}
