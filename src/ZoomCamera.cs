@@ -17,8 +17,6 @@ public class ZoomCamera : MonoBehaviour
 	private float x;
 	private float y;
 	
-	private float zoom;
-	
 	public LayerMask layerMask;
 	
 	void Start ()
@@ -55,16 +53,15 @@ public class ZoomCamera : MonoBehaviour
 		y = ClampAngle(y, yMinLimit, yMaxLimit);
 		Quaternion rotation = Quaternion.Euler(y, x, 0);
 		
-		zoom = distanceMax;
-		Vector3 temp = rotation * new Vector3(0.0f, 0.0f, -zoom) + target.position;
-		RaycastHit tempHit;
+		Vector3 farthestPosition = rotation * new Vector3(0.0f, 0.0f, -distanceMax) + target.position;
+		RaycastHit wallHit;
 		
 		// A wall between the target and the camera pulls the camera in 0.5 units in front of the
 		// hit point.
-		if(Physics.Linecast(target.position, temp, out tempHit, layerMask))
-			distance = tempHit.distance - 0.5f;
+		if(Physics.Linecast(target.position, farthestPosition, out wallHit, layerMask))
+			distance = wallHit.distance - 0.5f;
 		else
-			distance = zoom;
+			distance = distanceMax;
 		
 		Vector3 position = rotation * new Vector3(0.0f, 0.0f, -distance) + target.position;
 		RaycastHit unitControllerRaycast;
@@ -77,9 +74,6 @@ public class ZoomCamera : MonoBehaviour
 			// When ground lies within 0.15 units below, the camera is raised slightly so it
 			// doesn't sink into it.
 			position += new Vector3(0,0.01f,0);
-		}
-		else
-		{
 		}
 		
 		// A factor of 15 times deltaTime eases toward the goal; at 60 fps that covers about a
